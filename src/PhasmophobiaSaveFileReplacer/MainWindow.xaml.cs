@@ -79,9 +79,9 @@ namespace PhasmophobiaSaveFileReplacer
 
         private void btnOpenSaveFolder_Click(object sender, RoutedEventArgs e)
         {
-            string userName = Environment.UserName;
+            string userProfile = Environment.GetFolderPath(Environment.SpecialFolder.UserProfile);
             // This folder must match the one built in ReplaceSaveFile.
-            string saveFolderPath = Path.Combine("C:\\Users\\" + userName + "\\AppData\\LocalLow\\Kinetic Games\\Phasmophobia");
+            string saveFolderPath = Path.Combine(userProfile, "AppData\\LocalLow\\Kinetic Games\\Phasmophobia");
 
             try
             {
@@ -98,8 +98,8 @@ namespace PhasmophobiaSaveFileReplacer
         /// </summary>
         private void ReplaceSaveFile(string relativeFilePath)
         {
-            string userName = Environment.UserName;
-            string saveFolderPath = Path.Combine("C:\\Users\\" + userName + "\\AppData\\LocalLow\\Kinetic Games\\Phasmophobia");
+            string userProfile = Environment.GetFolderPath(Environment.SpecialFolder.UserProfile);
+            string saveFolderPath = Path.Combine(userProfile, "AppData\\LocalLow\\Kinetic Games\\Phasmophobia");
             string targetFilePath = Path.Combine(saveFolderPath, "SaveFile.txt");
 
             try
